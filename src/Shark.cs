@@ -154,7 +154,7 @@ public class Shark : MonoBehaviour
             // Stats are read before SharkDataReset and scaled by the dying type's inheritance
             // factors, so the next shark starts with them; e.g. 10 with factor 0.5 gives 5.
             float[] status = CommonParameter.Instance.GetSharkStatus();
-            for (int i=0;i<(int)CommonParameter.SharkStatusID.Max;i++)
+            for (int i=0;i<(int)CommonParameter.SharkStatusID.max;i++)
             {
                 status [i] *= data.InheritanceMagnification [i];
             }
@@ -163,7 +163,7 @@ public class Shark : MonoBehaviour
             CommonParameter.Instance.SharkDataReset();
             // Adds the scaled stats to the reset shark; looping from Fierce assumes it is the
             // first status ID.
-            for (CommonParameter.SharkStatusID i = CommonParameter.SharkStatusID.Fierce; i < CommonParameter.SharkStatusID.Max; ++i)
+            for (CommonParameter.SharkStatusID i = CommonParameter.SharkStatusID.Fierce; i < CommonParameter.SharkStatusID.max; ++i)
             {
                 CommonParameter.Instance.AddSharkStatus(i,status[(int)i]);
             }

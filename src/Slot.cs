@@ -30,8 +30,7 @@ public class Slot : MonoBehaviour {
 			m_Free_Image.gameObject.SetActive (false);
 			m_During_Image.gameObject.SetActive (false);
 			m_Shopping_Image.gameObject.SetActive (true);
-			// A closed slot's button goes to the shop; SetOpenData adds its own listeners later
-			// without removing this one.
+			// A closed slot's button goes to the shop; SetOpenData replaces this listener with its own.
 			GetComponent<Button> ().onClick.AddListener (
 				() => LoadScene_shop ());
 			isOpen = false;
@@ -59,11 +58,11 @@ public class Slot : MonoBehaviour {
 
 		HungryTimeSpan = CommonParameter.Instance.GetHungryTime(slotNumber) - view;
 		LifeTimeSpan = CommonParameter.Instance.GetLifeTime(slotNumber) - view;
-		// The ratio uses the current shark's type spans, not the type in this slot.
-		float hunger_ratio = (float)HungryTimeSpan.Ticks / (float)CommonParameter.GetSharkTypeData (CommonParameter.Instance.SharkView).HungryTimeSpan.Ticks;
+		// The ratio uses the spans of the type in this slot.
+		float hunger_ratio = (float)HungryTimeSpan.Ticks / (float)CommonParameter.GetSharkTypeData (CommonParameter.Instance.GetSharkView (slotNumber)).HungryTimeSpan.Ticks;
 		hunger_ratio = Mathf.Clamp01 (hunger_ratio);
 		m_hungryTime_Image.fillAmount = hunger_ratio;
-		float life_ratio = (float)LifeTimeSpan.Ticks / (float)CommonParameter.GetSharkTypeData (CommonParameter.Instance.SharkView).LifeTimeSpan.Ticks;
+		float life_ratio = (float)LifeTimeSpan.Ticks / (float)CommonParameter.GetSharkTypeData (CommonParameter.Instance.GetSharkView (slotNumber)).LifeTimeSpan.Ticks;
 		life_ratio = Mathf.Clamp01 (life_ratio);
 		m_lifeTime_Image.fillAmount = life_ratio;
 	}
@@ -129,7 +128,8 @@ public class Slot : MonoBehaviour {
 			isDispatch = false;
 		}
 
-		// Each call adds listeners again, so calling this twice makes one click run them twice.
+		// Only these listeners stay: the closed slot's go-to-shop listener is removed.
+		GetComponent<Button> ().onClick.RemoveAllListeners ();
 		GetComponent<Button> ().onClick.AddListener (
 			() => OpenAnim());
 

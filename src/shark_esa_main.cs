@@ -56,6 +56,7 @@ public class shark_esa_main : MonoBehaviour
 		CommonParameter.Instance.AddEsaCount(baitID, -1);
 		// Hunger, stats and counts are saved before the evolution check runs.
 		CommonParameter.Instance.Save();
+		sharkProc.stateTextBait.ChangeTextBait(baitData);
 
 		//進化チェック
 		if(CommonParameter.Instance.Evolution()) {
