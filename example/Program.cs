@@ -35,8 +35,14 @@ public static class Program
 		Host.sceneBuilder = Scenes.Build;
 		Host.LoadScene(args[i]);
 		Host.Frame();
+		return Act(args.Skip(i + 1).ToArray());
+	}
+
+	/// <summary>Plays the actions in the scene on screen, then prints it.</summary>
+	public static string Act(params string[] actions)
+	{
 		var log = new StringBuilder();
-		foreach (string action in args.Skip(i + 1)) {
+		foreach (string action in actions) {
 			Do(action, log);
 		}
 		return log + Screen();
@@ -102,6 +108,7 @@ public static class Program
 				if (c is Image ig && Scenes.gauges.Contains(ig)) screen.AppendLine(string.Format(CultureInfo.InvariantCulture, "gauge {0}: {1:F3}", go.name, ig.fillAmount));
 				if (c is SpriteRenderer sr && sr.sprite != null) screen.AppendLine("sprite " + go.name + ": " + sr.sprite.name);
 				if (c is Slider sl) screen.AppendLine(string.Format(CultureInfo.InvariantCulture, "slider {0}: {1:F2}", go.name, sl.value));
+				if (c is ScrollRect sc) screen.AppendLine(string.Format(CultureInfo.InvariantCulture, "scroll {0}: {1:F2}", go.name, sc.horizontalNormalizedPosition));
 				if (c is Button b) screen.AppendLine("button " + go.name + (b.enabled ? "" : " (off)"));
 			}
 		}

@@ -40,7 +40,7 @@ public static class Scenes
 	static Animator Anim(GameObject go, params string[] states)
 	{
 		var animator = go.AddComponent<Animator>();
-		foreach (string state in states) animator.AddState(state, state.StartsWith("textAnim_entry") ? 0.5f : 1f, state == "textAnim_entry" ? "textAnim_stay" : null);
+		foreach (string state in states) animator.AddState(state, state.StartsWith("textAnim_entry") ? 0.5f : state == "textAnim_stay" ? 3f : 1f, state == "textAnim_entry" ? "textAnim_stay" : null);
 		return animator;
 	}
 
