@@ -13,7 +13,7 @@ using Xunit;
 /// </summary>
 public abstract class GameTest : IDisposable
 {
-	protected readonly string save = Directory.CreateTempSubdirectory("shark").FullName;
+	protected string save = Directory.CreateTempSubdirectory("shark").FullName;
 	protected string lang = "en";
 
 	protected GameTest()
