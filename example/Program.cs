@@ -2,6 +2,7 @@
 // given on the command line, then prints the screen.
 //   dotnet run --project example -- [--lang ja|en] [--save DIR] SCENE [ACTION ...]
 // Actions: wait:SECONDS  tap:OBJECT  click:BUTTON  call:OBJECT.METHOD[:ARG]  type:FIELD:TEXT
+// (call:CommonParameter.METHOD[:ARG] calls the saved game's own method, e.g. set_BaitGetCount:199)
 using System;
 using System.Globalization;
 using System.IO;
@@ -71,7 +72,10 @@ public static class Program
 			string[] call = rest.Split(new[] { ':' }, 2);
 			int dot = call[0].LastIndexOf('.');
 			string method = call[0].Substring(dot + 1);
-			var target = Find(call[0].Substring(0, dot)).GetComponents<MonoBehaviour>().Select(c => new { c, m = c.GetType().GetMethod(method) }).First(x => x.m != null);
+			string name = call[0].Substring(0, dot);
+			// "CommonParameter" is the saved game, to prepare it as a developer would in the editor.
+			var targets = name == "CommonParameter" ? new object[] { CommonParameter.Instance } : Find(name).GetComponents<MonoBehaviour>();
+			var target = targets.Select(c => new { c, m = c.GetType().GetMethod(method) }).First(x => x.m != null);
 			if (Host.FindAll<EventSystem>().Any(e => !e.enabled)) {
 				log.AppendLine(action + ": nothing happens");
 				break;

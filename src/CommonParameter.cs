@@ -83,7 +83,7 @@ public class CommonParameter
 		Shark(SharkViewID.shark000, "ホホジロサメ", "Great white shark", 24, 7, 0.5f, S(0, 0, 0, 0, 0, 0), LocationID.Beach | LocationID.City),
 		Shark(SharkViewID.shark001, "パーリーシャーク", "Party people shark", 18, 6, 0.6f, S(0, 0, 0, 0, 10, 0), LocationID.Beach | LocationID.City, E(EsaID.esa001, 5)),
 		Shark(SharkViewID.shark002, "ゾンビシャーク", "Zombie shark", 36, 10, 0.4f, S(0, 0, 0, 15, 0, 0), LocationID.City | LocationID.Abyss, E(EsaID.esa010, 5)),
-		Shark(SharkViewID.shark003, "ツインヘッドシャーク", "Twin head shark", 12, 8, 0.7f, S(0, 15, 0, 0, 0, 0), LocationID.Beach | LocationID.Desert, E(EsaID.esa011, 5)),
+		Shark(SharkViewID.shark003, "ツインヘッドシャーク", "Twin head shark", 12, 8, 0.7f, S(0, 5, 0, 0, 0, 0), LocationID.Beach | LocationID.Desert, E(EsaID.esa000, 5)),
 		Shark(SharkViewID.shark004, "マグマシャーク", "Magma shark", 20, 9, 0.5f, S(20, 0, 0, 0, 0, 0), LocationID.Volcano, E(EsaID.esa012, 5), E(EsaID.esa015, 3)),
 		Shark(SharkViewID.shark005, "ファラオシャーク", "Pharaoh shark", 30, 12, 0.6f, S(0, 20, 0, 0, 0, 0), LocationID.Desert, E(EsaID.esa013, 5), E(EsaID.esa038, 2)),
 		Shark(SharkViewID.shark006, "スペースシャーク", "Galaxy shark", 48, 14, 0.5f, S(0, 10, 20, 0, 0, 0), LocationID.Space, E(EsaID.esa014, 5), E(EsaID.esa018, 3)),

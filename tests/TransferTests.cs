@@ -1,6 +1,8 @@
 using System;
+using System.Linq;
 using System.Net;
 using System.Net.Http;
+using UnityEngine;
 using Xunit;
 using Item = CommonParameter.ItemID;
 
@@ -21,14 +23,23 @@ public class TransferTests : GameTest
 		Program.paced = true;
 	}
 
+	/// <summary>Sends or receives, then plays on until the answer has come (the screen takes clicks again).</summary>
+	static string Answered(string screen)
+	{
+		for (int i = 0; i < 200 && Host.FindAll<UnityEngine.EventSystems.EventSystem>().Any(e => !e.enabled); i++) {
+			screen = Program.Act("wait:0.05");
+		}
+		return screen;
+	}
+
 	string Send(string id)
 	{
-		return Play("shark_main", "click:sendData", "type:field:" + id, "click:send", "wait:0.5");
+		return Answered(Play("shark_main", "click:sendData", "type:field:" + id, "click:send"));
 	}
 
 	string Receive(string id)
 	{
-		return Play("shark_main", "click:receiveData", "type:field:" + id, "click:send", "wait:0.5");
+		return Answered(Play("shark_main", "click:receiveData", "type:field:" + id, "click:send"));
 	}
 
 	[Fact]
