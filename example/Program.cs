@@ -110,7 +110,7 @@ public static class Program
 				if (c is Image im && im.sprite != null) screen.AppendLine("image " + go.name + ": " + im.sprite.name);
 				if (c is Image ic && !ic.color.Equals(Color.white)) screen.AppendLine("color " + go.name + ": " + ic.color);
 				if (c is Image ig && Scenes.gauges.Contains(ig)) screen.AppendLine(string.Format(CultureInfo.InvariantCulture, "gauge {0}: {1:F3}", go.name, ig.fillAmount));
-				if (c is SpriteRenderer sr && sr.sprite != null) screen.AppendLine("sprite " + go.name + ": " + sr.sprite.name);
+				if (c is SpriteRenderer sr && sr.sprite != null) screen.AppendLine("sprite " + go.name + (go.transform.parent == null ? "" : " on " + go.transform.parent.name) + ": " + sr.sprite.name);
 				if (c is Slider sl) screen.AppendLine(string.Format(CultureInfo.InvariantCulture, "slider {0}: {1:F2}", go.name, sl.value));
 				if (c is ScrollRect sc) screen.AppendLine(string.Format(CultureInfo.InvariantCulture, "scroll {0}: {1:F2}", go.name, sc.horizontalNormalizedPosition));
 				if (c is Button b) screen.AppendLine("button " + go.name + (b.enabled ? "" : " (off)"));

@@ -271,7 +271,7 @@ public static class Scenes
 		main.FeverImage.AddComponent<FeverImage>();
 		Fill(main);
 		Camera();
-		Fill(GameObject.Find("Main Camera").AddComponent<OneShotSEPlayer>());
+		GameObject.Find("Main Camera").AddComponent<OneShotSEPlayer>().clip = new AudioClip("get");
 		Back(canvas, "backBt", "shark_main");
 	}
 
@@ -279,6 +279,8 @@ public static class Scenes
 	{
 		var release = Obj("god", canvas).AddComponent<Shark_BaitRelease>();
 		release.fader = Obj("Fader", canvas).AddComponent<Fade>();
+		release.sePlayer = Obj("sePlayer", canvas).AddComponent<AudioSource>();
+		release.sePlayer.clip = new AudioClip("fanfare");
 		release.shatter = Shatter(canvas);
 		release.LoopImage = Obj("LoopImage", canvas, false);
 		Fill(release.LoopImage.AddComponent<Effect_Anim>());
@@ -302,7 +304,7 @@ public static class Scenes
 		var sharkObj = Obj("shark");
 		sharkObj.tag = "Player";
 		sharkObj.AddComponent<SpriteRenderer>();
-		sharkObj.AddComponent<AudioSource>();
+		sharkObj.AddComponent<AudioSource>().clip = new AudioClip("bite");
 		sharkObj.AddComponent<BoxCollider2D>().size = new Vector2(2, 1);
 		var proc = sharkObj.AddComponent<shark_esa_sharkProc>();
 		proc.eventSystem = Obj("EventSystem").AddComponent<EventSystem>();

@@ -15,7 +15,7 @@ public class GatheringTests : GameTest
 	public void TappingASpawnedBaitGathersIt()
 	{
 		string screen = Play("shark_get", "wait:0.1");
-		Assert.Equal(6, screen.Split('\n').Count(l => l.StartsWith("sprite bait(Clone): esa")));
+		Assert.Equal(6, screen.Split('\n').Count(l => l.StartsWith("sprite bait(Clone) on spawnPoint")));
 		Play("shark_get", "tap:bait(Clone)", "wait:1");
 		Assert.Equal(11, Stock());
 		Assert.Equal(1, Game.BaitGetCount);
