@@ -66,7 +66,7 @@ public static class Program
 			Host.Tap(Find(rest));
 			return;
 		case "click":
-			if (!Host.Click(Find(rest).GetComponent<Button>())) log.AppendLine(action + ": nothing happens");
+			if (!Host.Click(Find(rest).GetComponent<Selectable>())) log.AppendLine(action + ": nothing happens");
 			break;
 		case "call":
 			string[] call = rest.Split(new[] { ':' }, 2);

@@ -36,7 +36,7 @@ namespace UnityEngine.Advertisements
 namespace GoogleMobileAds.Api
 {
     public class AdSize { }
-    public class AdFailedToLoadEventArgs : EventArgs { public string Message; }
+    public class AdFailedToLoadEventArgs : EventArgs { }
     public class CustomNativeEventArgs : EventArgs { }
 
     public class AdRequest

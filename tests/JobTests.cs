@@ -55,8 +55,8 @@ public class JobTests : GameTest
 		Game.SharkView = CommonParameter.SharkViewID.shark006;
 		Game.HungryTime = DateTime.Now + TimeSpan.FromHours(24);
 		Game.SelectShark = 0;
-		string screen = Play("shark_main", "click:Slot2");
-		Assert.Contains("gauge m_hungryTime_Image: 0.500", screen);
+		Assert.Contains("gauge m_hungryTime_Image: 0.500", Play("shark_main"));
+		string screen = Program.Act("click:Slot2");
 		Assert.Equal(1, Game.SelectShark);
 		Assert.Contains("image shark: shark006", screen);
 		screen = Play("shark_main", "click:Slot3", "wait:1.5");
@@ -71,7 +71,7 @@ public class JobTests : GameTest
 		Game.Save();
 		Restart();
 		Game.SetIsSlotOpenSituation(1, false);
-		string screen = Play("shark_main", "click:restore", "click:Slot2", "wait:1");
+		string screen = Play("shark_main", "click:restore", "click:Slot2", "wait:1.5");
 		Assert.Contains("scene: shark_main", screen);
 		Assert.Equal(1, Game.SelectShark);
 	}

@@ -64,9 +64,8 @@ namespace UnityEngine
     {
         public AudioClip clip;
         public bool loop;
-        public bool isPlaying { get; private set; }
-        public void Play() { isPlaying = true; Host.played.Add("play " + clip?.name); }
-        public void Stop() { isPlaying = false; Host.played.Add("stop " + clip?.name); }
+        public void Play() { Host.played.Add("play " + clip?.name); }
+        public void Stop() { Host.played.Add("stop " + clip?.name); }
         public void PlayOneShot(AudioClip clip) { Host.played.Add("se " + clip?.name); }
     }
 
@@ -118,7 +117,6 @@ namespace UnityEngine
     public class SpriteRenderer : Behaviour
     {
         public Sprite sprite;
-        public Color color = Color.white;
     }
 
     public class LensFlare : Behaviour

@@ -133,7 +133,6 @@ namespace UnityEngine
     public class MonoBehaviour : Behaviour
     {
         public Coroutine StartCoroutine(System.Collections.IEnumerator routine) { return Host.StartCoroutine(this, routine); }
-        public void StopAllCoroutines() { Host.coroutines.RemoveAll(c => c.owner == this); }
     }
 
     public class Transform : Component
@@ -156,7 +155,6 @@ namespace UnityEngine
             set { localPosition = _parent == null ? value : value - _parent.position; }
         }
         public Quaternion rotation { get { return Quaternion.Euler(eulerAngles.x, eulerAngles.y, eulerAngles.z); } set { eulerAngles = value.eulerAngles; } }
-        public Vector3 localEulerAngles { get { return eulerAngles; } set { eulerAngles = value; } }
 
         public void Rotate(Vector3 euler) { eulerAngles += euler; }
         public void Rotate(float x, float y, float z) { eulerAngles += new Vector3(x, y, z); }
