@@ -19,8 +19,13 @@ public static class Program
 
 	public static int Main(string[] args)
 	{
-		Console.Write(Play(args));
-		return 0;
+		try {
+			Console.Write(Play(args));
+			return 0;
+		} catch (ArgumentException e) {
+			Console.Error.WriteLine(e.Message);
+			return 1;
+		}
 	}
 
 	public static string Play(params string[] args)
