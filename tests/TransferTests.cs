@@ -52,6 +52,7 @@ public class TransferTests : GameTest
 		Assert.Equal("Shark", Game.SharkName);
 		Assert.Equal(0, Game.GetItemCount(Item.anrakushi));
 
+		System.IO.Directory.Delete(save, true);
 		save = System.IO.Directory.CreateTempSubdirectory("shark").FullName;
 		Restart();
 		string screen = Receive("shark-1");
