@@ -101,12 +101,18 @@ public static class Scenes
 		return component;
 	}
 
-	static void Camera()
+	static Sprite[] SharkSprites()
+	{
+		return Enumerable.Range(0, 15).Select(i => Spr(CommonParameter.GetSharkTypeData((CommonParameter.SharkViewID)i).Pass)).ToArray();
+	}
+
+	static GameObject Camera()
 	{
 		var camera = Obj("Main Camera");
 		camera.tag = "MainCamera";
 		camera.AddComponent<Camera>();
 		camera.AddComponent<AudioSource>();
+		return camera;
 	}
 
 	public static void Build(string scene)
@@ -148,7 +154,7 @@ public static class Scenes
 		shark.stateText = TextAnim<StateText>(canvas, "stateText");
 		shark.shatter = shatter;
 		shark.Tutorial_Prefab = tutorial;
-		shark.sprite_shark = Enumerable.Range(0, 15).Select(i => Spr("Shark/" + (CommonParameter.SharkViewID)i)).ToArray();
+		shark.sprite_shark = SharkSprites();
 		Fill(shark);
 		gauges.Add(shark.hungryTimeImage);
 		gauges.Add(shark.lifeTimeImage);
@@ -270,8 +276,7 @@ public static class Scenes
 		main.FeverImage = Obj("FeverImage", canvas, false);
 		main.FeverImage.AddComponent<FeverImage>();
 		Fill(main);
-		Camera();
-		GameObject.Find("Main Camera").AddComponent<OneShotSEPlayer>().clip = new AudioClip("get");
+		Camera().AddComponent<OneShotSEPlayer>().clip = new AudioClip("get");
 		Back(canvas, "backBt", "shark_main");
 	}
 
@@ -376,7 +381,7 @@ public static class Scenes
 		var infoObj = Obj("info", canvas);
 		infoObj.AddComponent<Image>();
 		var screen = infoObj.AddComponent<info>();
-		screen.sharkSprite = Enumerable.Range(0, 15).Select(i => Spr("Shark/" + (CommonParameter.SharkViewID)i)).ToArray();
+		screen.sharkSprite = SharkSprites();
 		Fill(screen);
 		gauges.Add(screen.hungryTimeImage);
 		gauges.Add(screen.lifeTimeImage);
