@@ -79,8 +79,9 @@ public static class Program
 			string method = call[0].Substring(dot + 1);
 			string name = call[0].Substring(0, dot);
 			// "CommonParameter" is the saved game, to prepare it as a developer would in the editor.
-			var targets = name == "CommonParameter" ? new object[] { CommonParameter.Instance } : Find(name).GetComponents<MonoBehaviour>();
-			var target = targets.Select(c => new { c, m = c.GetType().GetMethod(method) }).First(x => x.m != null);
+			// The shop's and Restore's methods are reached only through the store's purchases.
+			object[] targets = name == "CommonParameter" ? new object[] { CommonParameter.Instance } : Find(name).GetComponents<MonoBehaviour>().Where(c => !(c is shop || c is Restore)).ToArray();
+			var target = targets.Select(c => new { c, m = c.GetType().GetMethod(method) }).FirstOrDefault(x => x.m != null) ?? throw new ArgumentException("no method " + call[0] + " to call");
 			if (Host.FindAll<EventSystem>().Any(e => !e.enabled)) {
 				log.AppendLine(action + ": nothing happens");
 				break;

@@ -189,7 +189,7 @@ public static class Scenes
 		var restore = option.AddComponent<Restore>();
 		restore.Slot2 = slots[1];
 		restore.Slot3 = slots[2];
-		Btn("restore", option, () => { restore.Restore_slot1(); restore.Restore_slot2(); });
+		Btn("restore", option, () => { Store.Restore("slot1", restore.Restore_slot1); Store.Restore("slot2", restore.Restore_slot2); });
 		Fill(Obj("seToggle", option).AddComponent<ToggleImage>());
 
 		var menu = Obj("SceneChange", canvas).AddComponent<ChangeScene>();
@@ -402,11 +402,11 @@ public static class Scenes
 	static void Shop(GameObject canvas)
 	{
 		var shop = Fill(Obj("shop", canvas).AddComponent<shop>());
-		Btn("buy_anrakushi", canvas, shop.shop_anrakushi);
-		Btn("buy_sokujikikan", canvas, shop.shop_sokujikikan);
-		Btn("buy_jyumyoureset", canvas, shop.shop_jyumyoureset);
-		Btn("buy_slot1", canvas, shop.shop_slot_1).gameObject.AddComponent<CheckSharkSlot>().slotNumber = 1;
-		Btn("buy_slot2", canvas, shop.shop_slot_2).gameObject.AddComponent<CheckSharkSlot>().slotNumber = 2;
+		Btn("buy_anrakushi", canvas, () => Store.Purchase("anrakushi", shop.shop_anrakushi));
+		Btn("buy_sokujikikan", canvas, () => Store.Purchase("sokujikikan", shop.shop_sokujikikan));
+		Btn("buy_jyumyoureset", canvas, () => Store.Purchase("jyumyoureset", shop.shop_jyumyoureset));
+		Btn("buy_slot1", canvas, () => Store.Purchase("slot1", shop.shop_slot_1)).gameObject.AddComponent<CheckSharkSlot>().slotNumber = 1;
+		Btn("buy_slot2", canvas, () => Store.Purchase("slot2", shop.shop_slot_2)).gameObject.AddComponent<CheckSharkSlot>().slotNumber = 2;
 		var scroll = Obj("scroll", canvas);
 		scroll.AddComponent<ScrollRect>();
 		scroll.AddComponent<AdvanceMovement>();

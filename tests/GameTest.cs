@@ -39,6 +39,7 @@ public abstract class GameTest : IDisposable
 
 	public void Dispose()
 	{
+		Store.paid = false;
 		Directory.Delete(save, true);
 	}
 }

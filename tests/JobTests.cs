@@ -71,6 +71,7 @@ public class JobTests : GameTest
 		Game.Save();
 		Restart();
 		Game.SetIsSlotOpenSituation(1, false);
+		Store.paid = true;
 		string screen = Play("shark_main", "click:restore", "click:Slot2", "wait:1.5");
 		Assert.Contains("scene: shark_main", screen);
 		Assert.Equal(1, Game.SelectShark);

@@ -40,9 +40,16 @@ public class ScreenTests : GameTest
 	}
 
 	[Fact]
-	public void ShopSellsItemsAndSlotsAndScrollsItsPages()
+	public void ShopSellsItemsAndSlotsOnlyWhenPaidAndScrollsItsPages()
 	{
-		string screen = Play("shark_shop", "click:buy_anrakushi", "click:buy_sokujikikan", "click:buy_jyumyoureset", "click:buy_slot1");
+		string[] buy = { "click:buy_anrakushi", "click:buy_sokujikikan", "click:buy_jyumyoureset", "click:buy_slot1" };
+		string screen = Play(new[] { "shark_shop" }.Concat(buy).ToArray());
+		Assert.Contains("text anrakushi_count_text: 0", screen);
+		Assert.Contains("text sokujikikan_count_text: 0", screen);
+		Assert.Contains("button buy_slot1\n", screen);
+		Assert.False(Game.GetIsSlotOpenSituation(1));
+		Store.paid = true;
+		screen = Program.Act(buy);
 		Assert.Contains("text anrakushi_count_text: 1", screen);
 		Assert.Contains("text sokujikikan_count_text: 5", screen);
 		Assert.Contains("text jyumyoureset_count_text: 1", screen);
