@@ -56,10 +56,11 @@ public class BaitButton : MonoBehaviour
 	/// A tap feeds the shark directly, without spawning a bait.
 	/// </summary>
 	public void OnClick() {
-		if (0 < CommonParameter.Instance.GetEsaCount(baitID)) {
+		if (0 < baitNum) {
+			baitNum--;
 			CommonParameter._baitData data = CommonParameter.GetBaitData(baitID);
 			gameController.BaitProcess(baitID, data);
-			baitCountText.text = "x" + CommonParameter.Instance.GetEsaCount(baitID);
+			baitCountText.text = "x" + baitNum.ToString();
 		}
 	}
 	

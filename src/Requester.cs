@@ -56,7 +56,7 @@ public class Requester : MonoBehaviour
         // リクエスト送信して処理が返ってくるまで待機
         yield return request.Send();
 
-        if (request.isError)
+        if (request.isError || request.responseCode >= 400)
         {
             //通信エラー
             activeObj.GetComponent<Requester_Post>().Error(Requester_Post.ErrorCode.CommunicationError);
@@ -72,6 +72,7 @@ public class Requester : MonoBehaviour
             activeObj.GetComponent<Requester_Post>().Success();
         }
 
+        request.Dispose();
         activeObj = null;
 
         //テスト用ボタン反応するように
@@ -88,7 +89,7 @@ public class Requester : MonoBehaviour
         // リクエスト送信して処理が返ってくるまで待機
         yield return request.Send();
 
-        if (request.isError)
+        if (request.isError || request.responseCode >= 400)
         {
             //通信エラー
             activeObj.GetComponent<Requester_Get>().Error(Requester_Get.ErrorCode.CommunicationError);
@@ -108,6 +109,7 @@ public class Requester : MonoBehaviour
             activeObj.GetComponent<Requester_Get>().Success();
         }
 
+        request.Dispose();
         activeObj = null;
 
         //テスト用ボタン反応するように

@@ -115,7 +115,7 @@ public class StateText : MonoBehaviour
 		}
 		else
 		{
-			text.text = sharkName + " thinks he will do it again.";
+			text.text = sharkName + " thinks he has had enough.";
 		}
 		
 	}

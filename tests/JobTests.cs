@@ -15,7 +15,7 @@ public class JobTests : GameTest
 		Assert.Contains("gauge hungryTimeImage: 0.250", screen);
 		Assert.Contains("text stateText: Shark is pleased to be stroked.", screen);
 		for (int i = 0; i < 9; i++) Host.Tap(GameObject.Find("shark"));
-		Assert.Contains("text stateText: Shark thinks he will do it again.", Program.Screen());
+		Assert.Contains("text stateText: Shark thinks he has had enough.", Program.Screen());
 	}
 
 	[Fact]
@@ -97,6 +97,11 @@ public class JobTests : GameTest
 		Play("shark_esa", "call:esa000.OnClickDown", "wait:0.5", "call:esa000.OnClickUp", "wait:20");
 		Assert.Equal(3, Game.GetEsaEvoCount(Id.esa000));
 		Assert.Equal(7, Game.GetEsaCount(Id.esa000));
+		// After a tap, holding drops only what the tap left.
+		Game.AddEsaCount(Id.esa000, -6);
+		Play("shark_esa", "click:esa000", "call:esa000.OnClickDown", "wait:0.5", "call:esa000.OnClickUp", "wait:20");
+		Assert.Equal(4, Game.GetEsaEvoCount(Id.esa000));
+		Assert.Equal(0, Game.GetEsaCount(Id.esa000));
 	}
 
 	[Fact]

@@ -2,6 +2,8 @@ using System;
 using System.Linq;
 using System.Net;
 using System.Net.Http;
+using System.Text;
+using System.Threading.Tasks;
 using UnityEngine;
 using Xunit;
 using Item = CommonParameter.ItemID;
@@ -72,10 +74,22 @@ public class TransferTests : GameTest
 		Assert.Contains("text errorMes: It is already in use. Please use another character string.", Send("used"));
 		Assert.Contains("text errorMes: The entered ID is incorrect.", Receive("unknown"));
 		Assert.Contains("text errorMes: Please enter ID.", Receive(""));
+		int port = server.Port;
 		server.Stop();
 		Game.SharkName = "Nemo";
 		Assert.Contains("text errorMes: Communication error. Please wait a while and try again.", Send("other"));
 		Assert.Equal("Nemo", Game.SharkName);
 		Assert.Contains("text errorMes: Communication error. Please wait a while and try again.", Receive("used"));
+
+		// A server that answers with an error page is a communication error too.
+		var failing = new HttpListener();
+		failing.Prefixes.Add("http://*:" + port + "/");
+		failing.Start();
+		Task.Run(() => { while (true) { var context = failing.GetContext(); context.Response.StatusCode = 500; context.Response.Close(Encoding.UTF8.GetBytes("<html>Internal Server Error</html>"), false); } });
+		Assert.Contains("text errorMes: Communication error. Please wait a while and try again.", Send("other"));
+		Assert.Equal("Nemo", Game.SharkName);
+		Assert.Contains("text errorMes: Communication error. Please wait a while and try again.", Receive("used"));
+		Assert.Equal("Nemo", Game.SharkName);
+		failing.Stop();
 	}
 }

@@ -27,12 +27,13 @@ namespace UnityEngine.Networking
         public string text { get; internal set; }
     }
 
-    public class UnityWebRequest
+    public class UnityWebRequest : IDisposable
     {
         static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
         string url;
         WWWForm form;
         public bool isError { get; private set; }
+        public long responseCode { get; private set; }
         public DownloadHandler downloadHandler { get; } = new DownloadHandler();
 
         public static UnityWebRequest Post(string uri, WWWForm form) { return new UnityWebRequest { url = uri, form = form }; }
@@ -44,11 +45,15 @@ namespace UnityEngine.Networking
                 try
                 {
                     var response = await client.PostAsync(url, new FormUrlEncodedContent(form.fields));
+                    responseCode = (long)response.StatusCode;
                     downloadHandler.text = await response.Content.ReadAsStringAsync();
                 }
                 catch (Exception) { isError = true; }
             }) };
         }
+
+        /// <summary>The answer is read whole in Send, so nothing is left to release.</summary>
+        public void Dispose() { }
     }
 }
 
