@@ -36,7 +36,7 @@ public class BaitButton : MonoBehaviour
 
 						baitNum--;
 						Vector3 pos = new Vector3(Random.Range(-6.0f, 6.0f), Random.Range(3.0f, -2.0f), 5);
-						GameObject bait = (GameObject)Instantiate(instanceObj, pos, Quaternion.Euler(0, 0, 0));
+						GameObject bait = Instantiate(instanceObj, pos, Quaternion.Euler(0, 0, 0));
 						bait.GetComponent<SpriteRenderer>().sprite = baitSprite;
 						CommonParameter._baitData data = CommonParameter.GetBaitData(baitID);
 						bait.GetComponent<Bait>().SetData(baitID, data);

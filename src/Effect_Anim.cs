@@ -30,7 +30,7 @@ public class Effect_Anim : MonoBehaviour {
         float colorValue = Effect3_timer - 1.0f;
         colorValue = Mathf.Clamp01(colorValue);
         colorValue -= Mathf.Clamp01(Effect3_timer - 2.0f);
-        Effect3.GetComponent<Image>().color = new Color(colorValue, colorValue, colorValue, colorValue);
+        Effect3.color = new Color(colorValue, colorValue, colorValue, colorValue);
 
 
 

@@ -45,11 +45,9 @@ public class Requester : MonoBehaviour
 
     IEnumerator _Post(string pass)
     {
-        string _dic = SaveData.GetSaveString();
-
         WWWForm form = new WWWForm();
         form.AddField("id", pass);
-        form.AddField("data", _dic);
+        form.AddField("data", SaveData.GetSaveString());
 
         UnityWebRequest request = UnityWebRequest.Post("http://game-server.example/shark/post.php", form);
 
@@ -101,9 +99,7 @@ public class Requester : MonoBehaviour
         }
         else
         {
-            string _dic = request.downloadHandler.text;
-
-            Dictionary<string,string> inputRequestDic = SaveData.GetSaveDic(_dic);
+            Dictionary<string,string> inputRequestDic = SaveData.GetSaveDic(request.downloadHandler.text);
 
             CommonParameter.Instance.Import(inputRequestDic);
             activeObj.GetComponent<Requester_Get>().Success();

@@ -36,7 +36,7 @@ public class Requester_Get : MonoBehaviour {
 
 	public void Success()
 	{
-		GameObject obj = (GameObject)Instantiate (successObj, GameObject.Find ("Canvas").transform, false);
+		GameObject obj = Instantiate (successObj, GameObject.Find ("Canvas").transform, false);
 		obj.GetComponent<Requester_End> ().GetEnd ();
 		// Destroyed only after the success panel is shown, so the panel and its lookup of "Canvas"
 		// come first.

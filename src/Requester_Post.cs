@@ -35,7 +35,7 @@ public class Requester_Post : MonoBehaviour {
 
 	public void Success()
 	{
-		GameObject obj = (GameObject)Instantiate (successObj, GameObject.Find ("Canvas").transform, false);
+		GameObject obj = Instantiate (successObj, GameObject.Find ("Canvas").transform, false);
 		// Reads the field before this object is destroyed, since the ID shown is the one that was
 		// just posted.
 		obj.GetComponent<Requester_End> ().PostEnd(field.text);

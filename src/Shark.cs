@@ -121,7 +121,7 @@ public class Shark : MonoBehaviour
         }
         else if (localPosition.x > origin.x + 162.9f)
         {
-            vx = +(-0.3f);
+            vx = -0.3f;
             localScale.x = 1;
         }
 
@@ -182,7 +182,7 @@ public class Shark : MonoBehaviour
 			if (shatter.GetCurrentAnimatorStateInfo (0).IsName ("OpenAnim")) {
 				if (shatter.GetCurrentAnimatorStateInfo (0).normalizedTime > 1) {
 					isTouch = false;
-                    GameObject obj = (GameObject)Instantiate (Tutorial_Prefab, GameObject.Find("Canvas").transform, false);
+                    GameObject obj = Instantiate (Tutorial_Prefab, GameObject.Find("Canvas").transform, false);
 					obj.GetComponent<Image> ().color = new Color (0, 0, 0, 0.5f);
 					CommonParameter.Instance.IsTutorial = true;
 				}

@@ -104,9 +104,7 @@ public class Shark_ClearMovie : MonoBehaviour
     //広告リクエスト
     public void RequestInterstitial()
     {
-        string adUnitId;
-
-        adUnitId = "ca-app-pub-0000000000000000/0000000000";
+        string adUnitId = "ca-app-pub-0000000000000000/0000000000";
 
         // Initialize an InterstitialAd.
         this._interstitial = new InterstitialAd(adUnitId);

@@ -156,14 +156,13 @@ public class shark_get_main : MonoBehaviour
         SpawnCheck();
         //エサ座標のランダム生成初期化
         List<int> esaPosTable = new List<int>((int)CommonParameter.EsaSpawnPointID.max);
-        int _count = 0;
         for (int i = 0; i < esaPosTable.Capacity; i++)
         {
             if (spawnPoint[i].transform.childCount <= 0)
             {
-                // _count stays 0, so each free point is inserted at the front and the table is in
-                // reverse order; the random draw makes that order irrelevant.
-                esaPosTable.Insert(_count, i);
+                // Each free point is inserted at the front, so the table is in reverse order; the
+                // random draw makes that order irrelevant.
+                esaPosTable.Insert(0, i);
             }
         }
 
@@ -436,9 +435,7 @@ public class shark_get_main : MonoBehaviour
 
         //Random
         int _num = Random.Range(1, 6);
-        CommonParameter.EsaID[] addbait = new CommonParameter.EsaID[_num];
-
-        addbait = CommonParameter.Instance.GetBaitRandom(_num);
+        CommonParameter.EsaID[] addbait = CommonParameter.Instance.GetBaitRandom(_num);
         // GetBaitRandom may return fewer than requested, so the returned length drives both the
         // panel count and the loop guard.
         AdsBaitNum = addbait.Length;

@@ -13,10 +13,8 @@ public class shark_name : MonoBehaviour
     /// </summary>
     public void shark_name_change(string _inputText)
     {
-        string _text = _inputText;
-
-        shark_name_text.text = _text;
-        CommonParameter.Instance.SharkName = _text;
+        shark_name_text.text = _inputText;
+        CommonParameter.Instance.SharkName = _inputText;
         CommonParameter.Instance.Save();
 
         name_input.SetActive(false);
