@@ -11,8 +11,8 @@ public class AdsBait : MonoBehaviour
     //初期化　画像をセットしてゲームオブジェクトを動的生成する
     public void SetData(CommonParameter.EsaID id, int num,bool Even)
     {
-        var resouece = CommonParameter.GetBaitData(id).Pass;
-        Texture2D texture = Resources.Load(resouece) as Texture2D;
+        var resource = CommonParameter.GetBaitData(id).Pass;
+        Texture2D texture = Resources.Load(resource) as Texture2D;
         Sprite sprite = Sprite.Create(texture, new Rect(0, 0, texture.width, texture.height), new Vector2(0.5f, 0.5f));
         BaitImage.sprite = sprite;
 

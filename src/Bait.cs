@@ -13,8 +13,8 @@ public class Bait : MonoBehaviour
 	void OnEnable() {
 		GameObject.Find("Main Camera").GetComponent<AudioSource>().PlayOneShot(scream);
 		// A random shake period of 1 to 5 seconds per bait keeps the baits out of step.
-		float count = Random.Range(1.0f, 5.0f);
-		iTween.ShakeRotation(gameObject, iTween.Hash("z", 80, "loopType", "loop", "time", count));
+		float period = Random.Range(1.0f, 5.0f);
+		iTween.ShakeRotation(gameObject, iTween.Hash("z", 80, "loopType", "loop", "time", period));
 		// Slides in from half a unit up and right of the spawn point.
 		iTween.MoveFrom(gameObject, iTween.Hash("x", this.transform.position.x + 0.5f, "y", this.transform.position.y + 0.5f, "time", 0.5f));
 	}

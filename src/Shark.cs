@@ -192,16 +192,16 @@ public class Shark : MonoBehaviour
 
     private void UpdateTimeSpan()
     {
-        System.DateTime view = System.DateTime.Now;
+        System.DateTime now = System.DateTime.Now;
 
         // A stored time in the past yields zero rather than a negative span.
-        this.HungryTimeSpan = CommonParameter.Instance.HungryTime - view;
+        this.HungryTimeSpan = CommonParameter.Instance.HungryTime - now;
         if (this.HungryTimeSpan <= System.TimeSpan.Zero)
         {
             this.HungryTimeSpan = System.TimeSpan.Zero;
         }
 			
-		this.LifeTimeSpan = CommonParameter.Instance.LifeTime - view;
+		this.LifeTimeSpan = CommonParameter.Instance.LifeTime - now;
 
         if (this.LifeTimeSpan <= System.TimeSpan.Zero)
         {

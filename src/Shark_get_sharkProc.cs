@@ -10,7 +10,7 @@ public class Shark_get_sharkProc : MonoBehaviour
     bool IsActive;
 
     //目標のリスト
-    List<GameObject> sharkMove = new List<GameObject>();
+    List<GameObject> targetList = new List<GameObject>();
 
     // Use this for initialization
     void Start()
@@ -35,7 +35,7 @@ public class Shark_get_sharkProc : MonoBehaviour
                 scale.x = -scale.x;
                 transform.position = new Vector3(20f * scale.x, transform.position.y, 1);
                 transform.localScale = scale;
-                sharkMove.Clear();
+                targetList.Clear();
                 IsActive = false;
             }
         }
@@ -46,19 +46,19 @@ public class Shark_get_sharkProc : MonoBehaviour
     {
         // Any target starts the run, even though Update never reads the list.
         IsActive = true;
-        sharkMove.Add(obj);
+        targetList.Add(obj);
     }
 
     //目標から外す
     public void OutTarget(GameObject obj)
     {
-        sharkMove.Remove(obj);
+        targetList.Remove(obj);
     }
 
     //目標をすべて外す
     public void PlayMovie()
     {
-        sharkMove.Clear();
+        targetList.Clear();
     }
 
     public bool GetIsActive()

@@ -52,12 +52,12 @@ public class Slot : MonoBehaviour {
 	void FillUpdate()
 	{
 		// 残り時間の計算
-		System.DateTime view = System.DateTime.Now;
+		System.DateTime now = System.DateTime.Now;
 		System.TimeSpan HungryTimeSpan;
 		System.TimeSpan LifeTimeSpan;
 
-		HungryTimeSpan = CommonParameter.Instance.GetHungryTime(slotNumber) - view;
-		LifeTimeSpan = CommonParameter.Instance.GetLifeTime(slotNumber) - view;
+		HungryTimeSpan = CommonParameter.Instance.GetHungryTime(slotNumber) - now;
+		LifeTimeSpan = CommonParameter.Instance.GetLifeTime(slotNumber) - now;
 		// The ratio uses the spans of the type in this slot.
 		float hunger_ratio = (float)HungryTimeSpan.Ticks / (float)CommonParameter.GetSharkTypeData (CommonParameter.Instance.GetSharkView (slotNumber)).HungryTimeSpan.Ticks;
 		hunger_ratio = Mathf.Clamp01 (hunger_ratio);

@@ -105,7 +105,7 @@ public class info : MonoBehaviour
             "じゅみょう：死を覚悟している"
         };
 
-        string[] lifeMessageEnglevel =
+        string[] lifeMessageEngLevel =
         {
             "Longevity: Young",
             "Longevity: Ascending the adult stairs",
@@ -123,7 +123,7 @@ public class info : MonoBehaviour
         else
         {
             onaka.text = hungryMessageEngLevel[CommonParameter.Instance.HungryLevel];
-            jyumyou.text = lifeMessageEnglevel[CommonParameter.Instance.LifeLevel];
+            jyumyou.text = lifeMessageEngLevel[CommonParameter.Instance.LifeLevel];
         }
     }
 

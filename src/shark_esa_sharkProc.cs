@@ -319,8 +319,8 @@ public class shark_esa_sharkProc : MonoBehaviour
     //読み込んだ画像から形態を変更する
     void ChangeSprite()
     {
-        var resouece = CommonParameter.GetSharkTypeData(CommonParameter.Instance.SharkView).Pass;
-        Texture2D texture = Resources.Load(resouece) as Texture2D;
+        var resource = CommonParameter.GetSharkTypeData(CommonParameter.Instance.SharkView).Pass;
+        Texture2D texture = Resources.Load(resource) as Texture2D;
         Sprite sprite = Sprite.Create(texture, new Rect(0, 0, texture.width, texture.height), new Vector2(0.5f, 0.5f));
         gameObject.GetComponent<SpriteRenderer>().sprite = sprite;
     }

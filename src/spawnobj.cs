@@ -39,8 +39,8 @@ public class spawnobj : MonoBehaviour
     void startAnim()
     {
         // A random 1–10 s shake period keeps baits from swaying in step.
-        float speed = Random.Range(1f, 10f);
-        iTween.ShakeRotation(gameObject, iTween.Hash("z", 20, "loopType", "loop", "time", speed));
+        float period = Random.Range(1f, 10f);
+        iTween.ShakeRotation(gameObject, iTween.Hash("z", 20, "loopType", "loop", "time", period));
     }
 
     void spawn_set()
@@ -120,19 +120,19 @@ public class spawnobj : MonoBehaviour
     {
         iTween.Stop(gameObject);
         yield return null;
-        int distance = 0;
+        int direction = 0;
         if(trackPos.x<transform.position.x)
         {
-            distance = 1;
+            direction = 1;
         }
         else
         {
-            distance = -1;
+            direction = -1;
         }
         gameObject.transform.position = new Vector3(transform.position.x, transform.position.y, 0.0f);
         // Moves to x = ±20, past the ±15 destroy line. Duration is (10 - |x|)/5, so a bait at x =
         // 5 takes 1 s.
-        iTween.MoveTo(gameObject, new Vector3(20f*distance,UnityEngine.Random.Range(transform.position.y,7f),0), (10-Mathf.Abs(transform.position.x))/5);
+        iTween.MoveTo(gameObject, new Vector3(20f*direction,UnityEngine.Random.Range(transform.position.y,7f),0), (10-Mathf.Abs(transform.position.x))/5);
 
         yield return null;
         // Spins until Update destroys the object.
