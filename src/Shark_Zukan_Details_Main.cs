@@ -59,7 +59,7 @@ public class Shark_Zukan_Details_Main : MonoBehaviour {
     /// <summary>
     /// StatusNum may have at most six entries, one per slider in the same order.
     /// </summary>
-    public Slider[] Status_Slider = new Slider[6];
+    public Slider[] Status_Slider = new Slider[(int)CommonParameter.SharkStatusID.max];
     // Use this for initialization
     void Start () {
         CommonParameter._sharkTypeData v_sharkData = CommonParameter.GetSharkTypeData (CommonParameter.Instance.ZukanSharkView);

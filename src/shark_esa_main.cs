@@ -13,9 +13,9 @@ public class shark_esa_main : MonoBehaviour
     
 
 
-	public GaugeAnim[] StatusSlider = new GaugeAnim[6];
-	public FlashParameterPanel[] StatusPanel = new FlashParameterPanel[6];
-	public Text[] StatusValueText = new Text[6];
+	public GaugeAnim[] StatusSlider = new GaugeAnim[(int)CommonParameter.SharkStatusID.max];
+	public FlashParameterPanel[] StatusPanel = new FlashParameterPanel[(int)CommonParameter.SharkStatusID.max];
+	public Text[] StatusValueText = new Text[(int)CommonParameter.SharkStatusID.max];
 
 	//起動
 	void Start()
@@ -24,8 +24,7 @@ public class shark_esa_main : MonoBehaviour
 		// gives 0.25; negative once HungryTime has passed.
 		HungryMatorFill.StartAnim(0.0f, (float)(CommonParameter.Instance.HungryTime - DateTime.Now).Ticks / (float)CommonParameter.GetSharkTypeData(CommonParameter.Instance.SharkView).HungryTimeSpan.Ticks, 1.0f);
 
-		// Covers IDs from Fierce up to value 5, matching the six-element arrays.
-		for (CommonParameter.SharkStatusID i = CommonParameter.SharkStatusID.Fierce; (int)i < 6; i++) {
+		for (CommonParameter.SharkStatusID i = CommonParameter.SharkStatusID.Fierce; i < CommonParameter.SharkStatusID.max; i++) {
 			StatusSlider[(int)i].StartAnim(0.0f, CommonParameter.Instance.GetSharkStatus(i) / CommonParameter.SharkStatusMax, 1.0f);
 			StatusValueText[(int)i].text = string.Format("{0}", (int)CommonParameter.Instance.GetSharkStatus(i));
 		}
@@ -42,14 +41,14 @@ public class shark_esa_main : MonoBehaviour
         // Start values are taken before the stats change, so the gauges animate from old to new.
         float HungryStart = (float)(CommonParameter.Instance.HungryTime - DateTime.Now).Ticks / (float)CommonParameter.GetSharkTypeData(CommonParameter.Instance.SharkView).HungryTimeSpan.Ticks;
 
-		float[] StatusStart = new float[6];
-		for (CommonParameter.SharkStatusID i = CommonParameter.SharkStatusID.Fierce; (int)i < 6; i++) {
+		float[] StatusStart = new float[(int)CommonParameter.SharkStatusID.max];
+		for (CommonParameter.SharkStatusID i = CommonParameter.SharkStatusID.Fierce; i < CommonParameter.SharkStatusID.max; i++) {
 			StatusStart[(int)i] = CommonParameter.Instance.GetSharkStatus(i) / CommonParameter.SharkStatusMax;
 		}
 
 		//ステータス変智
 		CommonParameter.Instance.HungryTime += baitData.AddHungryTime;
-		for (CommonParameter.SharkStatusID i = CommonParameter.SharkStatusID.Fierce; (int)i < 6; i++) {
+		for (CommonParameter.SharkStatusID i = CommonParameter.SharkStatusID.Fierce; i < CommonParameter.SharkStatusID.max; i++) {
 			CommonParameter.Instance.AddSharkStatus(i, baitData.AdjustmentStatus[(int)i]);
 		}
 		CommonParameter.Instance.AddEsaEvoCount(baitID, 1);
@@ -72,7 +71,7 @@ public class shark_esa_main : MonoBehaviour
 		}
 
 		//各ステータスアニメ開始
-		for (CommonParameter.SharkStatusID i = CommonParameter.SharkStatusID.Fierce; (int)i < 6; i++) {
+		for (CommonParameter.SharkStatusID i = CommonParameter.SharkStatusID.Fierce; i < CommonParameter.SharkStatusID.max; i++) {
 			if (StatusSlider[(int)i].GetIsAnimation()) {
 				StatusSlider[(int)i].SetEndValue(CommonParameter.Instance.GetSharkStatus(i) / CommonParameter.SharkStatusMax);
 			} else {
@@ -80,8 +79,8 @@ public class shark_esa_main : MonoBehaviour
 			}
             // The sign picks the flash colour; changes strictly between -1 and 1 truncate to 0 and
             // don't flash.
-            int pm = (int)Mathf.Clamp(baitData.AdjustmentStatus[(int)i], -1, 1);
-            StatusPanel[(int)i].StartAnim(pm);
+            int plusMinus = (int)Mathf.Clamp(baitData.AdjustmentStatus[(int)i], -1, 1);
+            StatusPanel[(int)i].StartAnim(plusMinus);
             StatusValueText[(int)i].text = string.Format("{0}", (int)CommonParameter.Instance.GetSharkStatus(i));
 		}
 
