@@ -75,26 +75,26 @@ public class CommonParameter
 			InheritanceMagnification = Enumerable.Repeat(inheritance, (int)SharkStatusID.max).ToArray(),
 			EvoDataStatus = new _evoDataStatus { StatusNum = status }, EvoDataBait = baits, Location = location };
 	}
-	static float[] S(params float[] status) { return status; }
-	static _evoDataBait E(EsaID id, int num) { return new _evoDataBait { Id = id, Num = num }; }
+	static float[] Status(params float[] status) { return status; }
+	static _evoDataBait EvoBait(EsaID id, int num) { return new _evoDataBait { Id = id, Num = num }; }
 
 	//サメの種類のテーブル（図鑑と同じ名前）
 	static readonly _sharkTypeData[] sharkTypeTable = {
-		Shark(SharkViewID.shark000, "ホホジロサメ", "Great white shark", 24, 7, 0.5f, S(0, 0, 0, 0, 0, 0), LocationID.Beach | LocationID.City),
-		Shark(SharkViewID.shark001, "パーリーシャーク", "Party people shark", 18, 6, 0.6f, S(0, 0, 0, 0, 10, 0), LocationID.Beach | LocationID.City, E(EsaID.esa001, 5)),
-		Shark(SharkViewID.shark002, "ゾンビシャーク", "Zombie shark", 36, 10, 0.4f, S(0, 0, 0, 15, 0, 0), LocationID.City | LocationID.Abyss, E(EsaID.esa010, 5)),
-		Shark(SharkViewID.shark003, "ツインヘッドシャーク", "Twin head shark", 12, 8, 0.7f, S(0, 5, 0, 0, 0, 0), LocationID.Beach | LocationID.Desert, E(EsaID.esa000, 5)),
-		Shark(SharkViewID.shark004, "マグマシャーク", "Magma shark", 20, 9, 0.5f, S(20, 0, 0, 0, 0, 0), LocationID.Volcano, E(EsaID.esa012, 5), E(EsaID.esa015, 3)),
-		Shark(SharkViewID.shark005, "ファラオシャーク", "Pharaoh shark", 30, 12, 0.6f, S(0, 20, 0, 0, 0, 0), LocationID.Desert, E(EsaID.esa013, 5), E(EsaID.esa038, 2)),
-		Shark(SharkViewID.shark006, "スペースシャーク", "Galaxy shark", 48, 14, 0.5f, S(0, 10, 20, 0, 0, 0), LocationID.Space, E(EsaID.esa014, 5), E(EsaID.esa018, 3)),
-		Shark(SharkViewID.shark007, "ドリルシャーク", "Drill shark", 16, 8, 0.4f, S(0, 0, 0, 20, 0, 0), LocationID.City | LocationID.Volcano, E(EsaID.esa015, 8)),
-		Shark(SharkViewID.shark008, "フライデーシャーク", "Friday shark", 13, 13, 0.6f, S(25, 0, 0, 0, 0, 0), LocationID.Beach, E(EsaID.esa016, 5)),
-		Shark(SharkViewID.shark009, "ゴーストシャーク", "Ghost shark", 40, 20, 0.3f, S(0, 0, 0, 0, 0, 20), LocationID.Abyss | LocationID.City, E(EsaID.esa017, 5)),
-		Shark(SharkViewID.shark010, "ポイズンシャーク", "Poison shark", 22, 9, 0.5f, S(0, 0, 0, 10, 0, 15), LocationID.Desert | LocationID.Abyss, E(EsaID.esa018, 5), E(EsaID.esa028, 3)),
-		Shark(SharkViewID.shark011, "エイリアンシャーク", "Alien shark", 30, 11, 0.6f, S(0, 15, 0, 0, 0, 25), LocationID.Space | LocationID.City, E(EsaID.esa019, 5), E(EsaID.esa014, 3)),
-		Shark(SharkViewID.shark012, "アイスシャーク", "Frozen shark", 28, 12, 0.5f, S(0, 0, 0, 25, 0, 0), LocationID.SnowMountain, E(EsaID.esa020, 5), E(EsaID.esa021, 3)),
-		Shark(SharkViewID.shark013, "アトミックシャーク", "Nucleus shark", 26, 10, 0.7f, S(30, 25, 0, 0, 0, 0), LocationID.Desert | LocationID.Space, E(EsaID.esa018, 5), E(EsaID.esa021, 5), E(EsaID.esa036, 3), E(EsaID.esa037, 2), E(EsaID.esa039, 2), E(EsaID.esa041, 1)),
-		Shark(SharkViewID.shark014, "デビルシャーク", "Demon shark", 33, 13, 0.8f, S(30, 0, 0, 0, 0, 30), LocationID.Abyss | LocationID.Volcano, E(EsaID.esa022, 5), E(EsaID.esa032, 5), E(EsaID.esa040, 1), E(EsaID.esa041, 1)),
+		Shark(SharkViewID.shark000, "ホホジロサメ", "Great white shark", 24, 7, 0.5f, Status(0, 0, 0, 0, 0, 0), LocationID.Beach | LocationID.City),
+		Shark(SharkViewID.shark001, "パーリーシャーク", "Party people shark", 18, 6, 0.6f, Status(0, 0, 0, 0, 10, 0), LocationID.Beach | LocationID.City, EvoBait(EsaID.esa001, 5)),
+		Shark(SharkViewID.shark002, "ゾンビシャーク", "Zombie shark", 36, 10, 0.4f, Status(0, 0, 0, 15, 0, 0), LocationID.City | LocationID.Abyss, EvoBait(EsaID.esa010, 5)),
+		Shark(SharkViewID.shark003, "ツインヘッドシャーク", "Twin head shark", 12, 8, 0.7f, Status(0, 5, 0, 0, 0, 0), LocationID.Beach | LocationID.Desert, EvoBait(EsaID.esa000, 5)),
+		Shark(SharkViewID.shark004, "マグマシャーク", "Magma shark", 20, 9, 0.5f, Status(20, 0, 0, 0, 0, 0), LocationID.Volcano, EvoBait(EsaID.esa012, 5), EvoBait(EsaID.esa015, 3)),
+		Shark(SharkViewID.shark005, "ファラオシャーク", "Pharaoh shark", 30, 12, 0.6f, Status(0, 20, 0, 0, 0, 0), LocationID.Desert, EvoBait(EsaID.esa013, 5), EvoBait(EsaID.esa038, 2)),
+		Shark(SharkViewID.shark006, "スペースシャーク", "Galaxy shark", 48, 14, 0.5f, Status(0, 10, 20, 0, 0, 0), LocationID.Space, EvoBait(EsaID.esa014, 5), EvoBait(EsaID.esa018, 3)),
+		Shark(SharkViewID.shark007, "ドリルシャーク", "Drill shark", 16, 8, 0.4f, Status(0, 0, 0, 20, 0, 0), LocationID.City | LocationID.Volcano, EvoBait(EsaID.esa015, 8)),
+		Shark(SharkViewID.shark008, "フライデーシャーク", "Friday shark", 13, 13, 0.6f, Status(25, 0, 0, 0, 0, 0), LocationID.Beach, EvoBait(EsaID.esa016, 5)),
+		Shark(SharkViewID.shark009, "ゴーストシャーク", "Ghost shark", 40, 20, 0.3f, Status(0, 0, 0, 0, 0, 20), LocationID.Abyss | LocationID.City, EvoBait(EsaID.esa017, 5)),
+		Shark(SharkViewID.shark010, "ポイズンシャーク", "Poison shark", 22, 9, 0.5f, Status(0, 0, 0, 10, 0, 15), LocationID.Desert | LocationID.Abyss, EvoBait(EsaID.esa018, 5), EvoBait(EsaID.esa028, 3)),
+		Shark(SharkViewID.shark011, "エイリアンシャーク", "Alien shark", 30, 11, 0.6f, Status(0, 15, 0, 0, 0, 25), LocationID.Space | LocationID.City, EvoBait(EsaID.esa019, 5), EvoBait(EsaID.esa014, 3)),
+		Shark(SharkViewID.shark012, "アイスシャーク", "Frozen shark", 28, 12, 0.5f, Status(0, 0, 0, 25, 0, 0), LocationID.SnowMountain, EvoBait(EsaID.esa020, 5), EvoBait(EsaID.esa021, 3)),
+		Shark(SharkViewID.shark013, "アトミックシャーク", "Nucleus shark", 26, 10, 0.7f, Status(30, 25, 0, 0, 0, 0), LocationID.Desert | LocationID.Space, EvoBait(EsaID.esa018, 5), EvoBait(EsaID.esa021, 5), EvoBait(EsaID.esa036, 3), EvoBait(EsaID.esa037, 2), EvoBait(EsaID.esa039, 2), EvoBait(EsaID.esa041, 1)),
+		Shark(SharkViewID.shark014, "デビルシャーク", "Demon shark", 33, 13, 0.8f, Status(30, 0, 0, 0, 0, 30), LocationID.Abyss | LocationID.Volcano, EvoBait(EsaID.esa022, 5), EvoBait(EsaID.esa032, 5), EvoBait(EsaID.esa040, 1), EvoBait(EsaID.esa041, 1)),
 	};
 
 	static int baitCount;
