@@ -20,9 +20,9 @@ public class Shark : MonoBehaviour
     private AudioSource nakigoe;
 
     /// <summary>
-    /// The shark sprite renderer.
+    /// The shark image.
     /// </summary>
-    private Image MainSpriteRenderer;
+    private Image MainImage;
 
     /// <summary>
     /// The source position.
@@ -65,11 +65,11 @@ public class Shark : MonoBehaviour
     /// </summary>
     void Start()
     {
-        MainSpriteRenderer = this.gameObject.GetComponent<Image>();
+        MainImage = this.gameObject.GetComponent<Image>();
         nakigoe = GetComponent<AudioSource>();
 
 		CommonParameter.SharkViewID sharkView = CommonParameter.Instance.SharkView;
-		MainSpriteRenderer.sprite = sprite_shark [(int)sharkView];
+		MainImage.sprite = sprite_shark [(int)sharkView];
 
         this.origin = this.transform.localPosition;
         // The speed sets the swim pace per frame, so it depends on frame rate.
@@ -168,7 +168,7 @@ public class Shark : MonoBehaviour
                 CommonParameter.Instance.AddSharkStatus(i,status[(int)i]);
             }
             this.UpdateTimeSpan();
-            MainSpriteRenderer.sprite = sprite_shark[(int)CommonParameter.Instance.SharkView];
+            MainImage.sprite = sprite_shark[(int)CommonParameter.Instance.SharkView];
             CommonParameter.Instance.Save();
 
             BgmManager.Instance.Stop();
@@ -226,15 +226,15 @@ public class Shark : MonoBehaviour
             CommonParameter.Instance.SelectShark = sharkNumber;
             CommonParameter.SharkViewID sharkView = CommonParameter.Instance.SharkView;
             Debug.Log(sharkView);
-            MainSpriteRenderer.sprite = sprite_shark[(int)sharkView];
+            MainImage.sprite = sprite_shark[(int)sharkView];
             this.UpdateTimeSpan();
         }
     }
 
     private void ChangeSprite()
     {
-        Image sr = this.gameObject.GetComponent<Image>();
-        sr.sprite = sprite_shark[(int)CommonParameter.Instance.SharkView];
+        Image image = this.gameObject.GetComponent<Image>();
+        image.sprite = sprite_shark[(int)CommonParameter.Instance.SharkView];
     }
 
     /// <summary>
